@@ -1,0 +1,25 @@
+using Obsalin;
+using System.Reflection;
+using System.Security.Principal;
+using System.Text;
+using System.Windows.Forms;
+
+internal class Module1
+{
+    public static string SERT(string e, int n)
+    {
+		// Returns null unless the caller is this same assembly; otherwise XORs each character with
+		// n.
+		if (Assembly.GetExecutingAssembly().FullName == Assembly.GetCallingAssembly().FullName)
+		{
+			StringBuilder stringBuilder = new StringBuilder();
+			string x = e;
+			for (int i = 0; i < x.Length; i++)
+			{
+				stringBuilder.Append((char)(x[i] ^ n));
+			}
+			return stringBuilder.ToString();
+		}
+		return null;
+    }
+}
