@@ -158,6 +158,23 @@ namespace Obsalin
             FilterPhoneInitialInfo.Text = tel + Module1.SERT("禲禼", 2031974808) + Sunny.UI.BaseConfig<TranslationText>.Current.PhoneInitial;
         }
 
+        protected override void OnFormClosing(System.Windows.Forms.FormClosingEventArgs e)
+        {
+            if (DialogResult == System.Windows.Forms.DialogResult.OK)
+            {
+                Session.Cfg.Username = Username.Text;
+                Session.Cfg.Password = Password.Text.EncryptRSA(Module1.SERT("➋➒➖➎➓➑➒➑➐➌➣➇➐➌➎➎毦", 1179335394));
+                Session.Cfg.IntervalListMin = int.Parse(IntervalListMin.Text);
+                Session.Cfg.IntervalListMax = int.Parse(IntervalListMax.Text);
+                Session.Cfg.IntervalNextPageMin = int.Parse(IntervalNextPageMin.Text);
+                Session.Cfg.IntervalNextPageMax = int.Parse(IntervalNextPageMax.Text);
+                Session.Cfg.IntervalDetailMin = int.Parse(IntervalDetailMin.Text);
+                Session.Cfg.IntervalDetailMax = int.Parse(IntervalDetailMax.Text);
+                Session.Cfg.FilterUrls = string.Join("ʚ", FilterUrls.Lines);
+            }
+            base.OnFormClosing(e);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)

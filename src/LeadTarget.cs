@@ -1,0 +1,9 @@
+namespace Obsalin
+{
+	public class LeadTarget
+	{
+		public string Id { get; set; }
+		public string UserId { get; set; }
+		public string Title { get; set; }
+	}
+}
