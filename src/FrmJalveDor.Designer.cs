@@ -29,44 +29,44 @@ namespace Obsalin
 
 		private void InitializeComponent()
 		{
-			this.PnlTop = new FlowLayoutPanel { Name = "PnlTop", Dock = DockStyle.Top, Height = 72 };
-			this.Category = new UIComboBox { Name = "Category", DropDownStyle = ComboBoxStyle.DropDownList, Width = 120 };
-			this.LimitResults = new UIIntegerUpDown { Name = "LimitResults", Minimum = 1, Maximum = 100000, Width = 70 };
-			this.SaveToList = new UIComboBox { Name = "SaveToList", DropDownStyle = ComboBoxStyle.DropDownList, Width = 150 };
-			this.BtnRefreshList = new UISymbolButton { Name = "BtnRefreshList", Text = "Refresh", AutoSize = true };
-			this.BtnAddList = new UISymbolButton { Name = "BtnAddList", Text = "Add list", AutoSize = true };
-			this.BtnProses = new UISymbolButton { Name = "BtnProses", Text = "Start", AutoSize = true };
-			this.BtnContinue = new UISymbolButton { Name = "BtnContinue", Text = "Continue", AutoSize = true, Visible = false };
-			this.BtnOtherOptions = new UISymbolButton { Name = "BtnOtherOptions", Text = "Options", AutoSize = true };
-			this.BtnActions = new UISymbolButton { Name = "BtnActions", Text = "Actions", AutoSize = true };
-			this.BtnExportToExcel = new UISymbolButton { Name = "BtnExportToExcel", Text = "Export to Excel", AutoSize = true, Visible = false };
-			this.Waiting = new UILabel { Name = "Waiting", Text = "Waiting...", AutoSize = true, Visible = false };
-			this.Progres = new UIProcessBar { Name = "Progres", Width = 200, Visible = false };
-			this.Browser = new WebView2Browser { Name = "Browser", Dock = DockStyle.Bottom, Height = 160 };
-			this.Result = new ResultView<Lead> { Name = "Result", Dock = DockStyle.Fill };
-			this.timerSaveSetting = new Timer(60000) { SynchronizingObject = this };
-			this.timerSaveToDb = new Timer(10000) { SynchronizingObject = this };
-			this.TimerWaiting = new Timer { AutoReset = false, SynchronizingObject = this };
+			PnlTop = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 72 };
+			Category = new UIComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 120 };
+			LimitResults = new UIIntegerUpDown { Minimum = 1, Maximum = 100000, Width = 70 };
+			SaveToList = new UIComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 150 };
+			BtnRefreshList = new UISymbolButton { Text = "Refresh", AutoSize = true };
+			BtnAddList = new UISymbolButton { Text = "Add list", AutoSize = true };
+			BtnProses = new UISymbolButton { Text = "Start", AutoSize = true };
+			BtnContinue = new UISymbolButton { Text = "Continue", AutoSize = true, Visible = false };
+			BtnOtherOptions = new UISymbolButton { Text = "Options", AutoSize = true };
+			BtnActions = new UISymbolButton { Text = "Actions", AutoSize = true };
+			BtnExportToExcel = new UISymbolButton { Text = "Export to Excel", AutoSize = true, Visible = false };
+			Waiting = new UILabel { Text = "Waiting...", AutoSize = true, Visible = false };
+			Progres = new UIProcessBar { Width = 200, Visible = false };
+			Browser = new WebView2Browser { Dock = DockStyle.Bottom, Height = 160 };
+			Result = new ResultView<Lead> { Dock = DockStyle.Fill };
+			timerSaveSetting = new Timer(60000) { SynchronizingObject = this };
+			timerSaveToDb = new Timer(10000) { SynchronizingObject = this };
+			TimerWaiting = new Timer { AutoReset = false, SynchronizingObject = this };
 
-			this.PnlTop.Controls.AddRange(new Control[] {
-				new UILabel { Text = "Category", AutoSize = true }, this.Category,
-				new UILabel { Text = "Limit results", AutoSize = true }, this.LimitResults,
-				new UILabel { Text = "Save to list", AutoSize = true }, this.SaveToList, this.BtnRefreshList, this.BtnAddList,
-				this.BtnProses, this.BtnContinue, this.BtnOtherOptions, this.BtnActions, this.BtnExportToExcel, this.Progres, this.Waiting });
-			this.BtnRefreshList.Click += new System.EventHandler(this.BtnRefreshList_Click);
-			this.BtnAddList.Click += new System.EventHandler(this.BtnAddList_Click);
-			this.BtnProses.Click += new System.EventHandler(this.BtnProses_Click);
-			this.BtnContinue.Click += new System.EventHandler(this.BtnContinue_Click);
-			this.BtnOtherOptions.Click += new System.EventHandler(this.BtnOtherOptions_Click);
-			this.BtnExportToExcel.Click += new System.EventHandler(this.BtnExportToExcel_Click);
-			this.Browser.Ready += new System.EventHandler(this.OnBrowserReady);
-			this.timerSaveSetting.Elapsed += new System.Timers.ElapsedEventHandler(this.timerSaveSetting_Elapsed);
-			this.timerSaveToDb.Elapsed += new System.Timers.ElapsedEventHandler(this.timerSaveToDb_Elapsed);
-			this.TimerWaiting.Elapsed += new System.Timers.ElapsedEventHandler(this.TimerWaiting_Elapsed);
-			this.FormClosing += new FormClosingEventHandler(this.FrmJalveDor_FormClosing);
+			PnlTop.Controls.AddRange(new Control[] {
+				new UILabel { Text = "Category", AutoSize = true }, Category,
+				new UILabel { Text = "Limit results", AutoSize = true }, LimitResults,
+				new UILabel { Text = "Save to list", AutoSize = true }, SaveToList, BtnRefreshList, BtnAddList,
+				BtnProses, BtnContinue, BtnOtherOptions, BtnActions, BtnExportToExcel, Progres, Waiting });
+			BtnRefreshList.Click += new System.EventHandler(BtnRefreshList_Click);
+			BtnAddList.Click += new System.EventHandler(BtnAddList_Click);
+			BtnProses.Click += new System.EventHandler(BtnProses_Click);
+			BtnContinue.Click += new System.EventHandler(BtnContinue_Click);
+			BtnOtherOptions.Click += new System.EventHandler(BtnOtherOptions_Click);
+			BtnExportToExcel.Click += new System.EventHandler(BtnExportToExcel_Click);
+			Browser.Ready += new System.EventHandler(OnBrowserReady);
+			timerSaveSetting.Elapsed += new System.Timers.ElapsedEventHandler(timerSaveSetting_Elapsed);
+			timerSaveToDb.Elapsed += new System.Timers.ElapsedEventHandler(timerSaveToDb_Elapsed);
+			TimerWaiting.Elapsed += new System.Timers.ElapsedEventHandler(TimerWaiting_Elapsed);
+			FormClosing += new FormClosingEventHandler(FrmJalveDor_FormClosing);
 
-			this.ClientSize = new System.Drawing.Size(1080, 640);
-			this.Controls.AddRange(new Control[] { this.Result, this.Browser, this.PnlTop });
+			ClientSize = new System.Drawing.Size(1080, 640);
+			Controls.AddRange(new Control[] { Result, Browser, PnlTop });
 		}
 	}
 }
