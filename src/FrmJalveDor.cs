@@ -51,6 +51,7 @@ namespace Obsalin
 			Category.SelectedIndex = Math.Max(0, Category.Items.IndexOf(Session.Category));
 			LimitResults.Value = Session.TargetLimit;
 			Result.Datas = Session.Results;
+			Result.RefreshData();
 			BtnRefreshList_Click(null, EventArgs.Empty);
 			LoadFilterUrls();
 			BtnContinue.Visible = Session.LastProcess == SelectOptionForm.PROCESS_PROSES_DETAIL;
@@ -166,9 +167,6 @@ namespace Obsalin
 			}
 		}
 
-		/// <summary>
-		/// Shows the waiting indicator and navigates to url after a random time between min and max seconds.
-		/// </summary>
 		private void NavigateAfter(string url, int min, int max)
 		{
 			PendingUrl = url;
@@ -206,7 +204,7 @@ namespace Obsalin
 				{
 					string userId = (string)offer["user_id"];
 					if (Session.Targets.Count < Session.TargetLimit && !Session.Targets.Any(t => t.UserId == userId))
-						Session.Targets.Add(new LeadTarget { Id = (string)offer["id"], UserId = userId, Title = (string)offer["title"] });
+						Session.Targets.Add(new LeadTarget { Id = (string)offer["id"], UserId = userId });
 				}
 				next = (bool)page["next"];
 			}

@@ -4,6 +4,5 @@ namespace Obsalin
 	{
 		public string Id { get; set; }
 		public string UserId { get; set; }
-		public string Title { get; set; }
 	}
 }

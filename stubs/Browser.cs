@@ -12,9 +12,7 @@ namespace Obsalin.Core
 	{
 		private string[] BlockedUrls = new string[0];
 
-		/// <summary>
-		/// Raised on the UI thread once a page is loaded; a blocked page is ready with no content.
-		/// </summary>
+		// Raised on the UI thread once a page is loaded; a blocked page is ready with no content.
 		public event EventHandler Ready;
 
 		public string Content { get; private set; } = "";
@@ -43,13 +41,7 @@ namespace Obsalin.Core.Object
 {
 	public class ResultView<T> : DataGridView
 	{
-		private List<T> _datas = new List<T>();
-
-		public List<T> Datas
-		{
-			get { return _datas; }
-			set { _datas = value; RefreshData(); }
-		}
+		public List<T> Datas { get; set; } = new List<T>();
 
 		public ResultView()
 		{
@@ -60,7 +52,7 @@ namespace Obsalin.Core.Object
 		public void RefreshData()
 		{
 			DataSource = null;
-			DataSource = _datas;
+			DataSource = Datas;
 		}
 	}
 }

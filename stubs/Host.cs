@@ -27,9 +27,6 @@ namespace Obsalin.Shared
 		public string Name { get; set; }
 	}
 
-	/// <summary>
-	/// The host's window that holds the plug-in's form docked.
-	/// </summary>
 	public class FrmTemplate : Form
 	{
 		public FrmTemplate(Account account, object frmMenu, Form plugin)
@@ -46,9 +43,7 @@ namespace Obsalin.Shared
 
 	public class FrmMenu : Form
 	{
-		/// <summary>
-		/// List id, then lead id, then the lead's values as JSON.
-		/// </summary>
+		// List id, then lead id, then the lead's values as JSON.
 		public readonly Dictionary<string, Dictionary<string, string>> Lists = new Dictionary<string, Dictionary<string, string>>();
 
 		public Dictionary<string, string> GetLists()
@@ -61,9 +56,7 @@ namespace Obsalin.Shared
 			Lists[(Lists.Count + 1).ToString()] = new Dictionary<string, string>();
 		}
 
-		/// <summary>
-		/// Returns the numbers of leads inserted, updated and ignored (known with the same values).
-		/// </summary>
+		// The numbers of leads inserted, updated and ignored (known with the same values).
 		public int[] SaveLeads(string listId, IEnumerable leads)
 		{
 			var counts = new int[3];

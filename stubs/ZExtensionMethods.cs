@@ -17,9 +17,6 @@ public static class ZExtensionMethods
 		return @this.Split(new[] { separator }, options);
 	}
 
-	/// <summary>
-	/// Encrypts with the RSA key kept in the key container named by key; the result is base64 text.
-	/// </summary>
 	public static string EncryptRSA(this string @this, string key)
 	{
 		using (var rsa = KeyContainer(key))
