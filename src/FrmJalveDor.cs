@@ -56,6 +56,7 @@ namespace Obsalin
 			LoadFilterUrls();
 			BtnContinue.Visible = Session.LastProcess == SelectOptionForm.PROCESS_PROSES_DETAIL;
 			BtnExportToExcel.Visible = Result.Datas.Count > 0;
+			Progres.Maximum = Session.Targets.Count;
 		}
 
 		public void ResetCount()
