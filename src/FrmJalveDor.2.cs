@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 
 namespace Obsalin
 {
@@ -8,7 +9,7 @@ namespace Obsalin
         {
             try
             {
-                Invoke(new Action(async () =>
+                await (Task)Invoke(new Func<Task>(async () =>
                 {
                     await SearchAsync();
                 }));

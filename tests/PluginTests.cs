@@ -128,6 +128,18 @@ public class PluginTests
 	}
 
 	[Fact]
+	public void SearchThatFailsIsLoggedAndCanBeStopped()
+	{
+		AppPlugin plugin = LoadFast();
+		Session(plugin).Cfg.IntervalNextPageMin = 2; // over its max: the wait for page 2 throws
+		Click(plugin.FrmPlugin, "BtnProses");
+		for (DateTime end = DateTime.Now.AddSeconds(5); Session(plugin).Logs.Count == 0 && DateTime.Now < end; )
+			Application.DoEvents();
+		Assert.Single(Session(plugin).Logs);
+		Run(plugin);
+	}
+
+	[Fact]
 	public void BlockedPagesAreLoggedAndNotLoaded()
 	{
 		AppPlugin plugin = LoadFast();
