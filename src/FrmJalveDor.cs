@@ -313,7 +313,7 @@ namespace Obsalin
 
             timerSaveSetting.Enabled = timerSaveToDb.Enabled = false;
 
-            Session.LastUpdate = DateTime.Now;
+            Session.LastUpdate = DateTime.UtcNow;
             SaveSession(false);
         }
 
