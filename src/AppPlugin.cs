@@ -1,7 +1,5 @@
 using Obsalin.Shared;
-using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using System.Windows.Forms;
 
 namespace Obsalin
 {

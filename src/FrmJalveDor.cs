@@ -4,9 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
-using System.Threading;
 using System.Threading.Tasks;
 using System.Timers;
 using System.Windows.Forms;
@@ -14,11 +12,8 @@ using Microsoft.Web.WebView2.Core;
 using MiniExcelLibs;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Obsalin.Core;
-using Obsalin.Core.Object;
 using Obsalin.Shared;
 using Sunny.UI;
-using Timer = System.Timers.Timer;
 
 namespace Obsalin
 {

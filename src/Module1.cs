@@ -1,8 +1,5 @@
-using Obsalin;
 using System.Reflection;
-using System.Security.Principal;
 using System.Text;
-using System.Windows.Forms;
 
 internal class Module1
 {
