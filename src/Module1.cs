@@ -10,10 +10,9 @@ internal class Module1
 		if (Assembly.GetExecutingAssembly().FullName == Assembly.GetCallingAssembly().FullName)
 		{
 			StringBuilder stringBuilder = new StringBuilder();
-			string x = e;
-			for (int i = 0; i < x.Length; i++)
+			for (int i = 0; i < e.Length; i++)
 			{
-				stringBuilder.Append((char)(x[i] ^ n));
+				stringBuilder.Append((char)(e[i] ^ n));
 			}
 			return stringBuilder.ToString();
 		}
