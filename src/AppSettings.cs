@@ -174,8 +174,8 @@ namespace Obsalin
 		{
 			Username = "";
 			Password = "";
-			PhoneFormat = global::Module1.SERT("⁌\u2060\u206D\u2060⁶\u2068‡\u2029\u202A″‷‴\u2028", 823402497);
-			FilterPhoneInitial = global::Module1.SERT("ڐړڑ", 1547175592);
+			PhoneFormat = Module1.SERT("⁌\u2060\u206D\u2060⁶\u2068‡\u2029\u202A″‷‴\u2028", 823402497);
+			FilterPhoneInitial = Module1.SERT("ڐړڑ", 1547175592);
 			IsSaveOnlyHasPhone = false;
 			IntervalListMin = 1;
 			IntervalListMax = 5;
@@ -183,7 +183,7 @@ namespace Obsalin
 			IntervalNextPageMax = 5;
 			IntervalDetailMin = 1;
 			IntervalDetailMax = 5;
-			FilterUrls = global::Module1.SERT("", 794360272);
+			FilterUrls = Module1.SERT("", 794360272);
 		}
 	}
 }
