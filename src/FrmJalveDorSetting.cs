@@ -140,12 +140,12 @@ namespace Obsalin
                 Session.Cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
                 if (!string.IsNullOrEmpty(PhoneFormat.Text) && !string.IsNullOrEmpty(FilterPhoneInitial.Text))
                 {
-                    var e = PhoneFormat.Text.GetBetween(Module1.SERT("\uE95D", 722790769), Module1.SERT("햫", 2146817406));
+                    var code = PhoneFormat.Text.GetBetween(Module1.SERT("\uE95D", 722790769), Module1.SERT("햫", 2146817406));
                     if (!string.IsNullOrEmpty(FilterPhoneInitial.Text))
                     {
                         var phoneInit = FilterPhoneInitial.Text.Split(Module1.SERT("苈", 1392935663), StringSplitOptions.None);
                         List<string> list = new List<string>();
-                        foreach (var p in phoneInit) list.Add(e + p + Module1.SERT("瓏瓏", 30045363));
+                        foreach (var p in phoneInit) list.Add(code + p + Module1.SERT("瓏瓏", 30045363));
                         tel = string.Join(Module1.SERT("訯訣", 600476159), list);
                     }
                 }
