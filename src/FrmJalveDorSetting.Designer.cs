@@ -57,7 +57,7 @@ namespace Obsalin
             FilterPhoneInitial.TextChanged += new System.EventHandler(FilterPhoneInitial_TextChanged);
             IsSaveOnlyHasPhone.CheckedChanged += new System.EventHandler(IsSaveOnlyHasPhone_CheckedChanged);
             BtnReset.Click += new System.EventHandler(BtnReset_Click);
-            Load += new System.EventHandler(FrmLaosypComSetting_Load);
+            Load += new System.EventHandler(FrmJalveDorSetting_Load);
 
             ClientSize = new Size(480, 475);
             Controls.Add(Tab1);

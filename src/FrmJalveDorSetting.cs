@@ -65,7 +65,7 @@ namespace Obsalin
                 SetFilterPhoneInitial();
         }
 
-        private void FrmLaosypComSetting_Load(object sender, EventArgs e)
+        private void FrmJalveDorSetting_Load(object sender, EventArgs e)
         {
             this.SetCfg(Session.Cfg);
             this.SdhInit = true;
