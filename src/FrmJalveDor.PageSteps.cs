@@ -20,7 +20,7 @@ namespace Obsalin
             }
         }
 
-        private async void GetWidgetData()
+        private void GetWidgetData()
         {
             int Step = 0;
             try
