@@ -340,9 +340,9 @@ namespace Obsalin
 			return code + national;
 		}
 
-		private void AddLog(string message, string type, bool flag)
+		private void AddLog(string message, string type, bool keep)
 		{
-			if (flag || Session.IsDebug)
+			if (keep || Session.IsDebug)
 				Session.Logs.Add(new Log { Date = DateTime.Now, Type = type, Message = message });
 			App.Debug(message, type);
 		}
