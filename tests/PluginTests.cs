@@ -46,10 +46,14 @@ public class PluginTests
 	private static void Run(AppPlugin plugin, string button = "BtnProses")
 	{
 		Click(plugin.FrmPlugin, button);
-		DateTime end = DateTime.Now.AddSeconds(30);
-		while (Session(plugin).IsProcessing && DateTime.Now < end)
-			Application.DoEvents();
+		PumpWhile(() => Session(plugin).IsProcessing, 30);
 		Assert.False(Session(plugin).IsProcessing);
+	}
+
+	private static void PumpWhile(Func<bool> busy, int seconds)
+	{
+		for (DateTime end = DateTime.Now.AddSeconds(seconds); busy() && DateTime.Now < end; )
+			Application.DoEvents();
 	}
 
 	private static void OnDialog(Action<Form> act)
@@ -133,8 +137,7 @@ public class PluginTests
 		AppPlugin plugin = LoadFast();
 		Session(plugin).Cfg.IntervalNextPageMin = 2; // over its max: the wait for page 2 throws
 		Click(plugin.FrmPlugin, "BtnProses");
-		for (DateTime end = DateTime.Now.AddSeconds(5); Session(plugin).Logs.Count == 0 && DateTime.Now < end; )
-			Application.DoEvents();
+		PumpWhile(() => Session(plugin).Logs.Count == 0, 5);
 		Assert.Single(Session(plugin).Logs);
 		Run(plugin);
 	}
